@@ -21,7 +21,8 @@ namespace System.Management
         public List<ManagementObject> Get()
         {
             var lines = File.ReadAllLines(path);
-            return lines.Skip(1).Select((line, i) => new ManagementObject(path, i + 1, lines[0].Split('\t'), line.Split('\t'))).ToList();
+            var header = lines[0].Split('\t');
+            return lines.Skip(1).Select((line, i) => new ManagementObject(path, i + 1, header, line.Split('\t'))).ToList();
         }
     }
 
