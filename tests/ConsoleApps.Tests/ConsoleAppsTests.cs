@@ -61,13 +61,14 @@ namespace ConsoleApps.Tests
         [Fact]
         public void PrintsOsVerAsAsciiOrNotFoundThenWaitsForKey()
         {
+            (string output, int exitCode) RunInTerminal() => ConsoleApp3Tests.Run(AppContext.BaseDirectory, "x", "script", "-qec", "dotnet ConsoleApp1.dll", "/dev/null");
             var osVer = Path.Combine(AppContext.BaseDirectory, "OsVer.txt");
             File.WriteAllText(osVer, "Windows 10 Pro é");
-            var found = ConsoleApp3Tests.Run(AppContext.BaseDirectory, "x", "script", "-qec", "dotnet ConsoleApp1.dll", "/dev/null");
+            var found = RunInTerminal();
             Assert.Contains("Windows 10 Pro ??", found.output);
             Assert.Equal(0, found.exitCode);
             File.Delete(osVer);
-            var missing = ConsoleApp3Tests.Run(AppContext.BaseDirectory, "x", "script", "-qec", "dotnet ConsoleApp1.dll", "/dev/null");
+            var missing = RunInTerminal();
             Assert.Contains("Not Found OsVer.txt", missing.output);
             Assert.Equal(0, missing.exitCode);
         }
